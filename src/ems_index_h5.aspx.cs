@@ -82,7 +82,7 @@ namespace WebEMS.MobileEms
 					{
 						shome="";
 						shome+="              <div id=\"leftnav\">";
-						shome+="                  <a href=\"ems_index_h5.aspx?code="+sSubBranchCode+"\">";
+						shome+="                  <a href=\"ems_index_h5.aspx?id="+sFromUserId+"\">";
 						shome+="                      <img alt=\"home\" src=\"../Style/Mobile/images/home.png\" /></a>";
 						shome+="              </div>";
 						ltlHome1.Text=shome;
@@ -91,7 +91,7 @@ namespace WebEMS.MobileEms
 						shome+="       <div id=\"topbar1\">";
 						shome+="          <div id=\"title1\"></div>";
 						shome+="          <div id=\"leftnav1\">";
-						shome+="              <a href=\"ems_index_h5.aspx?code="+sSubBranchCode+"\">";
+						shome+="              <a href=\"ems_index_h5.aspx?id="+sFromUserId+"\">";
 						shome+="                  <img alt=\"home\" src=\"../Style/Mobile/images/home.png\" /></a>";
 						shome+="          </div>";
 						shome+="       </div>";

@@ -219,7 +219,7 @@ namespace WebEMS.MobileEms
             int iValue = 1000 + (int)(BitConverter.ToUInt32(rb, 0) % 9000);
             txtMobileCode.Text = iValue.ToString().Trim();
             string sTest2 = "您的验证码是：" + iValue + "。请不要把验证验泄露给其他人。";
-            string posturl = "http://utf8.api.smschinese.cn/";
+            string posturl = System.Configuration.ConfigurationManager.AppSettings["SmsPostUrl"];
             string postData = "Uid={0}&key={1}&smsMob={2}&smsText={3}";
             postData = string.Format(postData, sUid, sKey, sMobile, sTest2);
             Response.Write(PostData(posturl, postData));
