@@ -49,7 +49,7 @@ public class Browser
     /// <summary>Follows the first link whose href contains the text.</summary>
     public string Follow(string hrefPart)
     {
-        var link = Regex.Matches(Html, "href=\"([^\"]*)\"").Select(m => WebUtility.HtmlDecode(m.Groups[1].Value)).First(h => h.Contains(hrefPart));
+        var link = Regex.Matches(Html, "href=[\"']([^\"']*)").Select(m => WebUtility.HtmlDecode(m.Groups[1].Value)).First(h => h.Contains(hrefPart));
         return Get(new Uri(Url, link).AbsoluteUri);
     }
 
