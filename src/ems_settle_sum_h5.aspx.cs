@@ -51,7 +51,7 @@ namespace WebEMS.MobileEms
         public void Fill_QueryCond()
         {
             sSubBranch = Session["SubBranch"].ToString();
-           
+            sMonth = txtMonth.Text.ToString();
 
         }
 
