@@ -28,4 +28,12 @@ public class MenuTests
         staff.Follow("ems_index_h5.aspx" + id);
         Assert.Contains("go('3')", staff.Html);
     }
+
+    [Fact]
+    public void UnknownUserGoesToLogin()
+    {
+        var browser = new Browser();
+        browser.Get("ems_index_h5.aspx?id=999999");
+        Assert.EndsWith("ems_login_h5.aspx", browser.Url.AbsoluteUri);
+    }
 }
