@@ -24,7 +24,7 @@ namespace WebEMS.MobileEms
             {
                 sFromName = Convert.ToString(Request.QueryString["fromname"]);
                 sSubBranch = Session["SubBranch"].ToString();
-                lblFromName.Text = sFromName;
+                lblFromName.Text = HttpUtility.HtmlEncode(sFromName);
                 lblSubBranch.Text = sSubBranch;
                 Show_Table();
 

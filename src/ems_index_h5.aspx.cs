@@ -43,7 +43,8 @@ namespace WebEMS.MobileEms
 
 			if (!Page.IsPostBack)
 			{
-				sFromUserId = Request.QueryString["id"].ToString() ?? "";
+				sFromUserId = Request.QueryString["id"] ?? "";
+				if (sFromUserId != Convert.ToString(Session["FromUserId"])) sFromUserId = "";
 				DataSet dsUserList = ems.FromUser_List("tFromUser",sFromUserId);
 				if (dsUserList.Tables[0].Rows.Count==0)
 				{

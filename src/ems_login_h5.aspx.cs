@@ -107,7 +107,7 @@ namespace WebEMS.MobileEms
                 }
                 else
                 {
-                    if (txtIdentifyCode.Text.ToString() == txtMobileCode.Text.ToString())
+                    if (Convert.ToString(Session["MobileCode"]) == sMobile + ":" + txtIdentifyCode.Text.ToString())
                     {
                         sUserId = ems.UserLoginCheck(sFromUserName, sMobile, sPasswordNew, "T", sSubBranchName, sSubBranchCode, sFromUserId);
                         if (sUserId == "")
@@ -136,6 +136,11 @@ namespace WebEMS.MobileEms
                             Session["ems_login_h5_RetURL"] = sRetURL;
                             Response.Redirect(sRetURL);
                         }
+                    }
+                    else
+                    {
+                        sErr = "验证码不正确，请重新输入！";
+                        Response.Write("<script>alert('" + sErr + "')</script>");
                     }
                 }
             }
@@ -204,6 +209,11 @@ namespace WebEMS.MobileEms
             {
                 return ex.Message;
             }
+            finally
+            {
+                if (sr != null) sr.Close();
+                if (response != null) response.Close();
+            }
         }
 
         protected void btnSendCode_Click(object sender, System.EventArgs e)
@@ -217,11 +227,11 @@ namespace WebEMS.MobileEms
                 rng.GetBytes(rb);
             }
             int iValue = 1000 + (int)(BitConverter.ToUInt32(rb, 0) % 9000);
-            txtMobileCode.Text = iValue.ToString().Trim();
+            Session["MobileCode"] = sMobile + ":" + iValue.ToString().Trim();
             string sTest2 = "您的验证码是：" + iValue + "。请不要把验证验泄露给其他人。";
             string posturl = System.Configuration.ConfigurationManager.AppSettings["SmsPostUrl"];
             string postData = "Uid={0}&key={1}&smsMob={2}&smsText={3}";
-            postData = string.Format(postData, sUid, sKey, sMobile, sTest2);
+            postData = string.Format(postData, HttpUtility.UrlEncode(sUid), HttpUtility.UrlEncode(sKey), HttpUtility.UrlEncode(sMobile), HttpUtility.UrlEncode(sTest2));
             Response.Write(PostData(posturl, postData));
             btnSendCode.Visible = false;
         }

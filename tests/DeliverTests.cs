@@ -43,5 +43,8 @@ public class DeliverTests
         Assert.Contains("取件人密码不符，请重新输入！", staff.Html);
         staff.Get("ems_deliver_h5.aspx");
         Assert.Contains("张三|2", staff.Rows("DataGrid"));
+
+        staff.Get("ems_deliver_maillist_h5.aspx?fromname=%3c%e5%bc%a0%e4%b8%89%3e");
+        Assert.Contains("&lt;张三&gt;", staff.Html);
     }
 }

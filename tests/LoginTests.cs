@@ -39,6 +39,8 @@ public class LoginTests
         browser.Get("ems_login_h5.aspx?code=03");
         browser.Post("btnLogin2");
         Assert.Contains("txtIdentifyCode", browser.Html);
+        browser.Post("btnLogin", ("txtFromName", "钱七"), ("txtMobile", "13800000009"), ("txtPasswordNew", "qq789"));
+        Assert.Contains("ems_login_h5.aspx", browser.Url.AbsoluteUri);
         browser.Post("btnSendCode", ("txtFromName", "钱七"), ("txtMobile", "13800000009"));
         Assert.StartsWith("1", browser.Html);
         var sms = File.ReadAllLines("/tmp/ems-sms-outbox.txt").Last(l => l.StartsWith("13800000009\t"));
@@ -47,5 +49,15 @@ public class LoginTests
         Assert.Contains("钱七（城南营业部）", browser.Html);
 
         Browser.Login("钱七", "qq789");
+    }
+
+    [Fact]
+    public void CodeGoesToTheMobileAsTyped()
+    {
+        var browser = new Browser();
+        browser.Get("ems_login_h5.aspx?code=03");
+        browser.Post("btnLogin2");
+        browser.Post("btnSendCode", ("txtMobile", "+8613800000008"));
+        Assert.Contains(File.ReadAllLines("/tmp/ems-sms-outbox.txt"), l => l.StartsWith("+8613800000008\t您的验证码是："));
     }
 }

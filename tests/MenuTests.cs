@@ -35,5 +35,11 @@ public class MenuTests
         var browser = new Browser();
         browser.Get("ems_index_h5.aspx?id=999999");
         Assert.EndsWith("ems_login_h5.aspx", browser.Url.AbsoluteUri);
+        browser.Get("ems_index_h5.aspx");
+        Assert.EndsWith("ems_login_h5.aspx", browser.Url.AbsoluteUri);
+
+        var sender = Browser.Login("张三", "zs123");
+        sender.Get("ems_index_h5.aspx?id=1");
+        Assert.EndsWith("ems_login_h5.aspx", sender.Url.AbsoluteUri);
     }
 }

@@ -26,7 +26,9 @@ namespace SnapLibrary
             imgBitmap = new Bitmap(bmpRect.Width, bmpRect.Height);
             gc = Graphics.FromImage(imgBitmap);
 
-            obUnknown = Marshal.QueryInterface(Marshal.GetIUnknownForObject(pUnknown), ref UnsafeNativeMethods.IID_IViewObject, out pVoid);
+            IntPtr pIUnknown = Marshal.GetIUnknownForObject(pUnknown);
+            obUnknown = Marshal.QueryInterface(pIUnknown, ref UnsafeNativeMethods.IID_IViewObject, out pVoid);
+            Marshal.Release(pIUnknown);
 
             try
             {
@@ -47,6 +49,9 @@ namespace SnapLibrary
             }
             catch (Exception e)
             {
+                gc.Dispose();
+                imgBitmap.Dispose();
+                if (pVoid != IntPtr.Zero) Marshal.Release(pVoid);
                 throw e;
             }
 

@@ -64,6 +64,7 @@ namespace TalveTec.Web.MyLib
             }
             finally
             {
+                g.Dispose();
                 image1.Dispose();
                 image1=null;
 
