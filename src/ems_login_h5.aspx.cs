@@ -202,7 +202,6 @@ namespace WebEMS.MobileEms
                 sr = new StreamReader(instream, encoding);
                 //返回结果网页（html）代码
                 string content = sr.ReadToEnd();
-                string err = string.Empty;
                 return content;
             }
             catch (Exception ex)
@@ -228,10 +227,10 @@ namespace WebEMS.MobileEms
             }
             int iValue = 1000 + (int)(BitConverter.ToUInt32(rb, 0) % 9000);
             Session["MobileCode"] = sMobile + ":" + iValue.ToString().Trim();
-            string sTest2 = "您的验证码是：" + iValue + "。请不要把验证验泄露给其他人。";
+            string sSmsText = "您的验证码是：" + iValue + "。请不要把验证验泄露给其他人。";
             string posturl = System.Configuration.ConfigurationManager.AppSettings["SmsPostUrl"];
             string postData = "Uid={0}&key={1}&smsMob={2}&smsText={3}";
-            postData = string.Format(postData, HttpUtility.UrlEncode(sUid), HttpUtility.UrlEncode(sKey), HttpUtility.UrlEncode(sMobile), HttpUtility.UrlEncode(sTest2));
+            postData = string.Format(postData, HttpUtility.UrlEncode(sUid), HttpUtility.UrlEncode(sKey), HttpUtility.UrlEncode(sMobile), HttpUtility.UrlEncode(sSmsText));
             Response.Write(PostData(posturl, postData));
             btnSendCode.Visible = false;
         }
