@@ -10,7 +10,6 @@ namespace SnapLibrary
         {
             UnsafeNativeMethods.IViewObject viewObject;
             IntPtr pVoid;
-            object obUnknown;
             Bitmap imgBitmap;
             Graphics gc;
 
@@ -27,7 +26,7 @@ namespace SnapLibrary
             gc = Graphics.FromImage(imgBitmap);
 
             IntPtr pIUnknown = Marshal.GetIUnknownForObject(pUnknown);
-            obUnknown = Marshal.QueryInterface(pIUnknown, ref UnsafeNativeMethods.IID_IViewObject, out pVoid);
+            Marshal.QueryInterface(pIUnknown, ref UnsafeNativeMethods.IID_IViewObject, out pVoid);
             Marshal.Release(pIUnknown);
 
             try

@@ -42,9 +42,7 @@ namespace TalveTec.Web.MyLib
             Rectangle bounds = new Rectangle(0, 0, Width, Height);
             MyBrowser.DrawToBitmap(image, bounds);
 
-            Image image1 = (Image)image;
-
-            Image image2 = new Bitmap(twidth, theight, image1.PixelFormat);
+            Bitmap image2 = new Bitmap(twidth, theight, image.PixelFormat);
             Graphics g = Graphics.FromImage(image2);
             g.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighSpeed;
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
@@ -52,11 +50,11 @@ namespace TalveTec.Web.MyLib
 
             Rectangle bounds1 = new Rectangle(0, 0, twidth, theight);
 
-            g.DrawImage(image1,bounds1);
+            g.DrawImage(image,bounds1);
 
             try
             {
-                return (Bitmap)image2;
+                return image2;
             }
             catch(Exception)
             {
@@ -65,8 +63,8 @@ namespace TalveTec.Web.MyLib
             finally
             {
                 g.Dispose();
-                image1.Dispose();
-                image1=null;
+                image.Dispose();
+                image=null;
 
                 MyBrowser.Dispose();
                 MyBrowser = null;
